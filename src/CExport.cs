@@ -119,13 +119,15 @@ namespace edinet2csv
 		/// <returns></returns>
 		public int doexport(string in_csvpath, string[] in_xbrl, bool in_jpfr, bool in_ifrs, bool in_exclude_investment_corporation)
 		{
-            // Returns 0 on success or a CErrorCode value. An empty report map returns the same
-            // code as an empty field list.
+            // Returns 0 on success or a CErrorCode value.
+            if (in_csvpath == "")
+                return CErrorCode.ERROR_CSV_PATH_UNDEFINED;
+
             if (m_exportfieldlist.Count == 0)
                 return CErrorCode.ERROR_EXPORT_FIELD_UNDEFINED;
 
    			if (m_reportlabelhashtable.Count == 0)
-                return CErrorCode.ERROR_EXPORT_FIELD_UNDEFINED;
+                return CErrorCode.ERROR_EXPORT_REPORT_UNDEFINED;
 			
 			int xbrl_count = in_xbrl.Length;
             if (xbrl_count == 0)
@@ -162,11 +164,14 @@ namespace edinet2csv
 			string[] dataArray = new string[m_exportfieldlist.Count];
 			for (int xbrl_index = 0; xbrl_index < xbrl_count; xbrl_index++)
 			{
+				if (iscanceled())
+					break;
+
 				// Folders and the extension are split away, leaving the bare file name. Its hyphen
 				// parts, e.g. "jpfr-asr-E12345-000-2012-03-31-01-2012-06-20", give code E12345,
 				// period end "20120331", submission count "01" and date "20120620". A name with
 				// fewer than 11 parts is skipped.
-				string[] xbrl_info_array = in_xbrl[xbrl_index].Split(new string[] { @"\", "." + CConst.getextension() }, StringSplitOptions.RemoveEmptyEntries);
+				string[] xbrl_info_array = in_xbrl[xbrl_index].Split(new string[] { @"\", "/", "." + CConst.getextension() }, StringSplitOptions.RemoveEmptyEntries);
 				string[] filename_array = xbrl_info_array[xbrl_info_array.Length - 1].Split('-');
 				if (11 <= filename_array.Length)
 				{

@@ -681,7 +681,7 @@ namespace edinet2csv
 			// appears in neither list.
 			selectsql += "   tb_tag.frequentflg=true";
 			selectsql += " ORDER BY";
-			selectsql += "   tb_tag.id";
+			selectsql += "   tb_export.showorder";
 
 			selectsql += ";";
 
