@@ -62,7 +62,7 @@ namespace edinet2csv
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			this.ClientSize = new System.Drawing.Size(408, 117);
+			this.ClientSize = new System.Drawing.Size(408, 135);
 			this.ControlBox = false;
 			this.Controls.Add(this.cancelbutton);
 			this.Controls.Add(this.progressbar);

@@ -2,7 +2,6 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using Xunit;
 
 namespace edinet2csv.Tests
@@ -40,7 +39,7 @@ namespace edinet2csv.Tests
 			Assert.Equal(fromstartup(other), CConst.getmdbfilename());
 			Assert.Equal("xml", CConst.getextension());
 			Assert.Equal("codes.csv", CConst.getedinetcodefilename());
-			Assert.Equal(7, reportlabels().Length);
+			Assert.Equal("srs,有価証券届出書", CConst.readfromregistry("rep7"));
 			Assert.True(main.Visible);
 		}
 
@@ -58,7 +57,7 @@ namespace edinet2csv.Tests
 			Assert.True(option.Visible);
 			Assert.Equal(mdb, CConst.getmdbfilename());
 			Assert.Equal("xbrl", CConst.getextension());
-			Assert.Null(Registry.CurrentUser.OpenSubKey(@"edinet2csv\param").GetValue("rep1"));
+			Assert.Equal("", CConst.readfromregistry("rep1"));
 		}
 
 		[Fact]

@@ -16,7 +16,7 @@ namespace edinet2csv.Tests
 {
 	/// <summary>
 	/// Each test starts with no settings in the registry, a database made from src/edinet.sql
-	/// and an EDINET code list with its headings only.
+	/// and an EDINET code list with its headings only, and leaves no settings behind.
 	/// </summary>
 	public abstract class TestBase : IDisposable
 	{
@@ -44,6 +44,7 @@ namespace edinet2csv.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 				form.Dispose();
+			Registry.CurrentUser.DeleteSubKeyTree(CConst.APPLICATION_NAME, false);
 		}
 
 		/// <summary>
