@@ -268,7 +268,7 @@ namespace edinet2csv
 														// Reading stops at the next markup, normally the end
 														// tag, which the EndElement check below then pops.
 														string data = xr.ReadString();
-														dataArray[cnt2] = ContextRefLabel + "," + data + "," + decimalslabel;
+														dataArray[cnt2] = ContextRefLabel + "," + getcsvfield(data) + "," + decimalslabel;
 														flag = true;
 														
 														break;
@@ -300,7 +300,7 @@ namespace edinet2csv
 											sep = "";
 											for (int cnt = 0; cnt < exportData.Length; cnt++)
 											{
-												csvfile.Write(sep + exportData[cnt]);
+												csvfile.Write(sep + getcsvfield(exportData[cnt]));
 												sep = ",";
 											}
 											
@@ -344,6 +344,19 @@ namespace edinet2csv
 				return obj.ToString();
 			else
 				return "";
+		}
+
+		/// <summary>
+		/// CSVの項目を取得。カンマ、ダブルクォート、改行を含む値はダブルクォートで囲む。
+		/// </summary>
+		/// <param name="in_value"></param>
+		/// <returns></returns>
+		private string getcsvfield(string in_value)
+		{
+			if (in_value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+				return in_value;
+
+			return "\"" + in_value.Replace("\"", "\"\"") + "\"";
 		}
 
 		/// <summary>
@@ -563,6 +576,7 @@ namespace edinet2csv
 				line++;
 				str = reader.ReadLine();
 			}
+			reader.Close();
 			
 			return edinetCode;
         }

@@ -554,6 +554,10 @@ namespace edinet2csv
 				cmd.CommandText = updatesql;
 				cmd.ExecuteNonQuery();
 			}
+
+			cmd.Dispose();
+			conn.Close();
+			conn.Dispose();
 		}
 
 		private void FMain_Load(object sender, System.EventArgs e)

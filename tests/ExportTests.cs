@@ -124,6 +124,17 @@ namespace edinet2csv.Tests
 		}
 
 		[Fact]
+		public void TextWithACommaOrAQuoteIsQuotedAndStaysInItsColumn()
+		{
+			string path = xbrl(m_dir, "jpfr-asr-E00001-000-2012-03-31-01-2012-06-20",
+				fact("EntityNameEn", "DocumentInfo", "", "Test \"A\", Ltd."));
+
+			Assert.Equal(0, newexport(new ArrayList { field("EntityNameEn", "英文社名") }, 0).doexport(m_csvpath, new[] { path }, true, true, false));
+
+			Assert.Equal("有価証券報告書,E00001,テスト株式会社,東京都千代田区,000,20120331,01,20120620,提出日時点,\"Test \"\"A\"\", Ltd.\",", csvlines()[1]);
+		}
+
+		[Fact]
 		public void MissingInputsGiveTheirErrorCodesAndWriteNothing()
 		{
 			Assert.Equal(CErrorCode.ERROR_CSV_PATH_UNDEFINED, newexport(fields(), 0).doexport("", m_xbrl, true, true, false));
