@@ -141,7 +141,7 @@ namespace edinet2csv
 			Hashtable edinetCodeInfo = getedinetcodeinfo();
 			
 			// ファイルストリーム
-            StreamWriter csvfile = new StreamWriter(in_csvpath, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
+            using StreamWriter csvfile = new StreamWriter(in_csvpath, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
 
 			// 見出しを出力する。
 			csvfile.Write("報告書,EDINETコード,提出者名,所在地,追番,報告対象期間期末日,提出回数,提出日,");
@@ -218,7 +218,7 @@ namespace edinet2csv
 										
 										// The file is parsed again for every context pair, and
 										// each pair that finds any value writes its own row.
-										XmlTextReader xr = new XmlTextReader(in_xbrl[xbrl_index]);
+										using XmlTextReader xr = new XmlTextReader(in_xbrl[xbrl_index]);
 										xr.XmlResolver = null;
 										string xbrlFullTag = "";
 										// Three empty cells per field keep the row aligned with

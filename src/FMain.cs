@@ -479,7 +479,16 @@ namespace edinet2csv
 			export.setreportindexarraylist(rindexlist);
 
 
-			int exportresult = export.doexport(csvtextbox.Text, searchfiles, jpfrcheckbox.Checked, ifrscheckbox.Checked, exclude_investment_corporation_checkbox.Checked);
+			int exportresult;
+			try
+			{
+				exportresult = export.doexport(csvtextbox.Text, searchfiles, jpfrcheckbox.Checked, ifrscheckbox.Checked, exclude_investment_corporation_checkbox.Checked);
+			}
+			catch
+			{
+				// A file that cannot be read or written, such as a malformed XBRL file, fails the export.
+				exportresult = -1;
+			}
 
 			form_progress.Close();
 			form_progress.Dispose();

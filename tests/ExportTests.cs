@@ -109,6 +109,11 @@ namespace edinet2csv.Tests
 
 			find<TextBox>(main, "csvtextbox").Text = "";
 			Assert.Equal(new[] { "CSVの出力に失敗しました。" }, answer(DialogResult.OK, () => click(main, "exportbutton")));
+
+			File.WriteAllText(Path.Combine(m_dir, "xbrl", "jpfr-asr-E00005-000-2012-03-31-01-2012-06-20.xbrl"), "<xbrli:xbrl>");
+			find<TextBox>(main, "csvtextbox").Text = m_csvpath;
+			Assert.Equal(new[] { "CSVの出力に失敗しました。" }, answer(DialogResult.OK, () => click(main, "exportbutton")));
+			Assert.False(Application.OpenForms.OfType<FProgress>().Any());
 		}
 
 		[Fact]
