@@ -206,9 +206,9 @@ namespace edinet2csv
 									}
 
 									exportData[4] = filename_array[3];
-									exportData[5] = (string)filename_array[4] + (string)filename_array[5] + (string)filename_array[6];
+									exportData[5] = filename_array[4] + filename_array[5] + filename_array[6];
 									exportData[6] = filename_array[7];
-									exportData[7] = (string)filename_array[8] + (string)filename_array[9] + (string)filename_array[10];
+									exportData[7] = filename_array[8] + filename_array[9] + filename_array[10];
 
 									for (int context_index = 0; context_index < contextRefArray.Length; context_index += 2)
 									{
