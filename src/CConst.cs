@@ -130,9 +130,9 @@ namespace edinet2csv
 				SReportLabel reportLabel = new SReportLabel();
 				// Each value must be a string of the form "label,name"; only the first two
 				// comma-separated parts are kept.
-				string[] str = ((string)value).Split(',');
-				reportLabel.label = str[0];
-				reportLabel.name = str[1];
+				string[] parts = ((string)value).Split(',');
+				reportLabel.label = parts[0];
+				reportLabel.name = parts[1];
 				out_reportlabelarraylist.Add(reportLabel);
 				i++;
 			}

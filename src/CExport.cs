@@ -200,9 +200,9 @@ namespace edinet2csv
 									}
 									else
 									{
-										SEdinetCodeInfo code = (SEdinetCodeInfo)obj;
-										exportData[2] = code.name;
-										exportData[3] = code.address;
+										SEdinetCodeInfo codeInfo = (SEdinetCodeInfo)obj;
+										exportData[2] = codeInfo.name;
+										exportData[3] = codeInfo.address;
 									}
 
 									exportData[4] = filename_array[3];
@@ -213,8 +213,8 @@ namespace edinet2csv
 									for (int context_index = 0; context_index < contextRefArray.Length; context_index += 2)
 									{
 										string contextRef = contextRefArray[context_index];
-										string prior1ContextRef = contextRefArray[context_index + 1];
-										bool flag = false;
+										string pairedContextRef = contextRefArray[context_index + 1];
+										bool matched = false;
 										
 										// The file is parsed again for every context pair, and
 										// each pair that finds any value writes its own row.
@@ -253,7 +253,7 @@ namespace edinet2csv
 														string xmlContextRef = xr.GetAttribute("contextRef");
 														// An empty string in the pair never equals a missing
 														// attribute, which reads as null.
-														if (contextRef != xmlContextRef && prior1ContextRef != xmlContextRef)
+														if (contextRef != xmlContextRef && pairedContextRef != xmlContextRef)
 															break;
 														
 														string ContextRefLabel = getcontextreflabel(xmlContextRef);
@@ -269,7 +269,7 @@ namespace edinet2csv
 														// tag, which the EndElement check below then pops.
 														string data = xr.ReadString();
 														dataArray[cnt2] = ContextRefLabel + "," + getcsvfield(data) + "," + decimalslabel;
-														flag = true;
+														matched = true;
 														
 														break;
 													}
@@ -295,7 +295,7 @@ namespace edinet2csv
 
 										// Rows are written only for pairs that matched at least
 										// one field.
-										if (flag == true)
+										if (matched == true)
 										{
 											sep = "";
 											for (int cnt = 0; cnt < exportData.Length; cnt++)
@@ -562,13 +562,13 @@ namespace edinet2csv
 				{
 					// Plain comma split. Rows with fewer than three fields are ignored, and a
 					// repeated code keeps its last row.
-					string[] lines = str.Split(',');
-					if (3 <= lines.Length)
+					string[] fields = str.Split(',');
+					if (3 <= fields.Length)
 					{
 						SEdinetCodeInfo data = new SEdinetCodeInfo();
-						data.code = lines[0];
-						data.name = lines[1];
-						data.address = lines[2];
+						data.code = fields[0];
+						data.name = fields[1];
+						data.address = fields[2];
                         edinetCode[data.code] = data;
 					}
 				}
